@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using System.Media;
+
+namespace Students
+{
+    internal static class Module1
+    {
+        /// <summary>
+        /// Shared across forms; defaults to 0 until a form assigns it.
+        /// </summary>
+        public static int FatherNo;
+    }
+}
