@@ -51,11 +51,12 @@ namespace Tests
         }
 
         [Fact]
-        public void ThrowsOnALineWithFewerThanSevenFields()
+        public void ThrowsOnALineWithFewerThanSevenFieldsAndClosesTheInput()
         {
             File.WriteAllLines(@"d:\stud.txt", new[] { "# header", "1:410001:Novak, Jan:3:Informatics:1" });
             var thrown = Assert.Throws<TargetInvocationException>(() => EntryPoint.Run(Program));
             Assert.IsType<IndexOutOfRangeException>(thrown.InnerException);
+            File.Open(@"d:\stud.txt", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     }
 }
