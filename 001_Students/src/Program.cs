@@ -38,12 +38,12 @@ namespace Students {
 			students.RandomlyGradeStudents();
 
 			// all students who passed and sorted from the best 
-			var passMales = students
+			var passedStudents = students
 				.Where(s => s.Grade != Student.Grades.F);
-			Print("Passed students:", passMales);
+			Print("Passed students:", passedStudents);
 			// The query is lazy, so it sorts the graded scores each time it is enumerated.
-			var top10Males = passMales.OrderByDescending(s => s.Score).Take(10);
-			Print("Top 10 passed students:", top10Males);
+			var top10Students = passedStudents.OrderByDescending(s => s.Score).Take(10);
+			Print("Top 10 passed students:", top10Students);
 
 			// UCOs of all failed students
 			var failedUCO =
@@ -59,7 +59,7 @@ namespace Students {
 			var teacherNotes = new List<TeacherNote>();
 			// Enumerating re-evaluates the query, but scores are not changed after grading, so the
 			// same ten are picked.
-			foreach (var student in top10Males) {
+			foreach (var student in top10Students) {
 				var note = new TeacherNote() {
 					UCO = student.UCO,
 					Note = "Congratulate on making it to the top 10!",
