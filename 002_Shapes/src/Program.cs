@@ -17,10 +17,10 @@ namespace Shapes
             Console.WriteLine(square);
             Console.WriteLine(rectangle);
             Console.WriteLine(circle);
-            // Square gets Name through Shape, so this cast always succeeds.
-            INamed named = (INamed)square;
+            // Square gets Name through Shape.
+            INamed named = square;
             Console.WriteLine(named.Name);
-            IWithArea withArea = (IWithArea)circle;
+            IWithArea withArea = circle;
             Console.WriteLine(withArea.CalculateArea());
             // Keeps the window open until Enter.
             Console.ReadLine();
