@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using System.Media;
-
 namespace Students
 {
     internal static class Module1

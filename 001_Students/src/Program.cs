@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
-using System.Linq.Expressions;
 using System.Xml.Linq;
 
 namespace Students {
